@@ -1,0 +1,3 @@
+namespace com.beltelor.LORVARELGame.IAP {
+  public enum StoreKind { GooglePlay }
+}

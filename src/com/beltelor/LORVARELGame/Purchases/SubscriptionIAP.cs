@@ -1,0 +1,4 @@
+namespace com.beltelor.LORVARELGame.Purchases {
+  public interface IAPStateProvider {}
+  public class SubscriptionIAP {}
+}

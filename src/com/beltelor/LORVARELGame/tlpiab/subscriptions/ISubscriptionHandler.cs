@@ -1,0 +1,3 @@
+namespace com.beltelor.LORVARELGame.tlpiab.subscriptions {
+  public interface ISubscriptionHandler {}
+}
