@@ -29,7 +29,7 @@ namespace com.beltelor.LORVARELLib.Data {
 
   public static class DurationExts {
     public static Duration second(this int seconds) => new Duration(seconds * 1000);
-    public static Duration seconds(this int seconds) => new Duration(seconds * 1000);
+    public static Duration seconds(this int seconds) => seconds.second();
   }
 
   public struct TagPrefab<A> {
