@@ -121,7 +121,7 @@ public class JobTests {
       Assert.Equal(online, reported.value);
     }
     LORVARELAnalyticsReportReferrer.report(analytics, reported, Option<GAReferrer>.None);
-    Assert.Equal(new[] { true, true, false }, analytics.events.Cast<AE_Referrer>().Select(e => e.mightBeDuplicate));
+    Assert.Equal(new[] { false, false, true }, analytics.events.Cast<AE_Referrer>().Select(e => e.mightBeDuplicate));
   }
 
   [Fact]

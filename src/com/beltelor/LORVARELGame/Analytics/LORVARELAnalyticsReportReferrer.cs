@@ -15,11 +15,11 @@ namespace com.beltelor.LORVARELGame.Analytics {
     ) {
       // Empty option reports nothing.
       foreach (var referrer in referrerOpt) {
-        var mightBeDuplicate = !referrerReported.value;
+        var mightBeDuplicate = referrerReported.value;
         var report = backing.report(new AE_Referrer(referrer, mightBeDuplicate: mightBeDuplicate));
         // Only the first unconfirmed report waits for the result; once the flag is true later
-        // reports carry mightBeDuplicate false and add no callback.
-        if (mightBeDuplicate) report.crunchyResult.get.onComplete(success => {
+        // reports carry mightBeDuplicate true and add no callback.
+        if (!mightBeDuplicate) report.crunchyResult.get.onComplete(success => {
           // If this events succeeded to send or was crunchy, mark referrer as reported.
           if (success) referrerReported.value = true;
         });
