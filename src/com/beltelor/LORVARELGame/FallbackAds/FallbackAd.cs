@@ -27,13 +27,12 @@ namespace com.beltelor.LORVARELGame.FallbackAds {
     /// failure.
     /// </summary>
     public Future<Either<string, Texture>> load() {
-      var future = ResourceReference.loadAsync<Texture>(pathInResources)._2;
-      return future.map(errorOrSprite => {
+      return ResourceReference.loadAsync<Texture>(pathInResources)._2.map(errorOrTexture => {
         // Do if error
-        if (errorOrSprite.isLeft) {
-          Log.d.error($"Error while loading {this}: {errorOrSprite.__unsafeGetLeft}");
+        if (errorOrTexture.isLeft) {
+          Log.d.error($"Error while loading {this}: {errorOrTexture.__unsafeGetLeft}");
         }
-        return errorOrSprite;
+        return errorOrTexture;
       });
     }
 
