@@ -22,10 +22,10 @@ namespace com.beltelor.LORVARELGame.FallbackAds.scriptable_objects {
     /// sequence are not seen.
     /// </summary>
     public static FallbackBanners create(
-      FallbackBannerAdView fallbackBannerControllerPrefab, IEnumerable<FallbackAd> banners
+      FallbackBannerAdView fallbackBannerViewPrefab, IEnumerable<FallbackAd> banners
     ) {
       var asset = CreateInstance<FallbackBanners>();
-      asset._prefab = fallbackBannerControllerPrefab;
+      asset._prefab = fallbackBannerViewPrefab;
       asset._ads = banners.ToArray();
       return asset;
     }
@@ -35,10 +35,10 @@ namespace com.beltelor.LORVARELGame.FallbackAds.scriptable_objects {
     public static readonly FallbackAdPaths fallbackAdPaths = new FallbackAdPaths("FallbackInterstitials");
     
     public static FallbackInterstitials create(
-      FallbackInterstitialAdView fallbackInterstitialControllerPrefab, IEnumerable<FallbackAd> interstitials
+      FallbackInterstitialAdView fallbackInterstitialViewPrefab, IEnumerable<FallbackAd> interstitials
     ) {
       var asset = CreateInstance<FallbackInterstitials>();
-      asset._prefab = fallbackInterstitialControllerPrefab;
+      asset._prefab = fallbackInterstitialViewPrefab;
       asset._ads = interstitials.ToArray();
       return asset;
     }
