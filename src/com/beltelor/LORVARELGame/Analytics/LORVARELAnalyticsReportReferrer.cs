@@ -17,7 +17,7 @@ namespace com.beltelor.LORVARELGame.Analytics {
       foreach (var referrer in referrerOpt) {
         var mightBeDuplicate = referrerReported.value;
         var report = backing.report(new AE_Referrer(referrer, mightBeDuplicate: mightBeDuplicate));
-        // Only the first unconfirmed report waits for the result; once the flag is true later
+        // Unconfirmed reports wait for the result; once the flag is true later
         // reports carry mightBeDuplicate true and add no callback.
         if (!mightBeDuplicate) report.crunchyResult.get.onComplete(success => {
           // If this events succeeded to send or was crunchy, mark referrer as reported.
